@@ -12,8 +12,14 @@ namespace ASCOM.SOLTEFEN
     {
         public  CameraParas() {}
         public static bool isConnected = false;
-        public static int camGain = 20;
-        public static int camOffset = 135;
+        /// <summary>
+        /// Gain and offset per binning: entry i belongs to binning i + 1. camCurGain and
+        /// camCurOffset hold the entries of the binning in use.
+        /// </summary>
+        public static int[] camGain = new int[4] { 20, 20, 20, 20 };
+        public static int[] camOffset = new int[4] { 135, 135, 135, 135 };
+        public static int camCurGain = 20;
+        public static int camCurOffset = 135;
         public static int camSpeed = 0;
         public static int camBinMode = 1;
         /// <summary>

@@ -22,8 +22,8 @@ namespace ASCOM.SOLTEFEN
             
             // The trackbar Value setter throws if the stored setting is outside its range. Gain
             // runs 0..100 and offset 60..160.
-            trackBar_gain.Value = CameraParas.camGain;
-            trackBar_offset.Value = CameraParas.camOffset;
+            trackBar_gain.Value = CameraParas.camCurGain;
+            trackBar_offset.Value = CameraParas.camCurOffset;
 
             // A bin mode outside 1..4 leaves the designer default of 1x1 checked.
             if(CameraParas.camBinMode==1){this.raBtn_1x1.Checked = true;}
@@ -73,8 +73,9 @@ namespace ASCOM.SOLTEFEN
             else if (this.raBtn_3x3.Checked) { CameraParas.camBinMode = 3; }
             else if (this.raBtn_4x4.Checked) { CameraParas.camBinMode = 4; }
 
-            CameraParas.camGain = this.trackBar_gain.Value;
-            CameraParas.camOffset = this.trackBar_offset.Value;
+            // The trackbars' values go to the checked binning, which is now the one in use.
+            CameraParas.camCurGain = CameraParas.camGain[CameraParas.camBinMode - 1] = this.trackBar_gain.Value;
+            CameraParas.camCurOffset = CameraParas.camOffset[CameraParas.camBinMode - 1] = this.trackBar_offset.Value;
 
             if (this.raBtn_HighSpeed.Checked) { CameraParas.camSpeed = 1; }
             else if (this.raBtn_lowSpeed.Checked) { CameraParas.camSpeed = 2; }
