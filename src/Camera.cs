@@ -504,7 +504,7 @@ namespace ASCOM.SOLTEFEN
 
                     //滤镜轮关闭
                     Filter.close_filter();
-                    overscanInfoWin.Close();
+                    overscanInfoWin.Hide();
                     // The current binning goes back into CameraParas, so WriteProfile stores it as
                     // the BinMode that ReadProfile loads next time.
                     CameraParas.camBinMode = binx;
@@ -1248,7 +1248,7 @@ namespace ASCOM.SOLTEFEN
                     {
                         for (int j = 0; j < cameraOverscanSizeX; j++)
                         {
-                            overscanData[i] = tmpImage[cameraOverscanStartX + i + (j) * cameraOutPutImgX];
+                            overscanData[j + i * cameraOverscanSizeX] = tmpImage[cameraOverscanStartX + j + (cameraStartY_Skip + cameraOverscanStartY + i) * cameraOutPutImgX];
                         }
                     }
 
@@ -1694,7 +1694,7 @@ namespace ASCOM.SOLTEFEN
                 // first row read; a strip at row 100 with skip row 40 starts at 60.
                 cameraOverscanStartY = overStartY - cameraStartY_Skip;
                 int remain = cameraNumY - (overStartY - cameraStartY_Skip);
-                if (remain < overStartY)
+                if (remain < overSizeY)
                     cameraOverscanSizeY = remain;
                 else
                     cameraOverscanSizeY = overSizeY;
