@@ -174,7 +174,7 @@ namespace ASCOM.SOLTEFEN
 
         /// <summary>
         /// Set by StartExposure when the exposure is requested, before it waits for Idle;
-        /// LastExposureStartTime formats it as local time.
+        /// LastExposureStartTime formats it as UTC.
         /// </summary>
         private DateTime exposureStart = DateTime.MinValue;
         /// <summary>
@@ -189,8 +189,8 @@ namespace ASCOM.SOLTEFEN
         private bool cameraImageReady = false;
 
         /// <summary>
-        /// cameraImageArray is rebuilt on every ImageArray read. ImageArrayVariant copies from it,
-        /// so ImageArray has to be read for the current image before the variant form.
+        /// cameraImageArray is rebuilt on every ImageArray read. ImageArrayVariant reads ImageArray
+        /// first and copies from it, so the variant form always holds the current image.
         /// </summary>
         private int[,] cameraImageArray;
         private object[,] cameraImageArrayVariant;
@@ -706,10 +706,12 @@ namespace ASCOM.SOLTEFEN
 
             set
             {
-                // Setting X also sets Y, keeping binning symmetric as CanAsymmetricBin reports. No
-                // range check is made here; ChangeStartValue indexes its overscan tables with
+                // Setting X also sets Y, keeping binning symmetric as CanAsymmetricBin reports. Only
+                // 1 to MaxBinX is taken, since ChangeStartValue indexes its overscan tables with
                 // binning minus one when the next exposure starts.
                 tl.LogMessage("BinX Set", value.ToString());
+                if (value < 1 || value > maxbinx)
+                    throw new ASCOM.InvalidValueException("BinX", value.ToString(CultureInfo.InvariantCulture), string.Format(CultureInfo.InvariantCulture, "1 to {0}", maxbinx));
                 binx = value;
                 biny = value;
             }
@@ -1299,6 +1301,7 @@ namespace ASCOM.SOLTEFEN
                     throw new ASCOM.InvalidOperationException("Call to ImageArrayVariant before the first image has been taken!");
                 }
 
+                cameraImageArray = (int[,])ImageArray;
                 cameraImageArrayVariant = new object[cameraNumX, cameraNumY];
                 for (int j = 0; j < cameraImageArray.GetLength(1); j++)
                 {
@@ -1374,9 +1377,9 @@ namespace ASCOM.SOLTEFEN
                     throw new ASCOM.InvalidOperationException("Call to LastExposureStartTime before the first image has been taken!");
                 }
 
-                // Local clock time from DateTime.Now to whole seconds, using a 24-hour clock with
-                // a literal T between date and time.
-                string exposureStartString = exposureStart.ToString("yyyy-MM-ddTHH:mm:ss");
+                // UTC from DateTime.UtcNow to milliseconds, using a 24-hour clock with a literal T
+                // between date and time, in the FITS form the standard asks for.
+                string exposureStartString = exposureStart.ToString("yyyy-MM-ddTHH:mm:ss.fff", CultureInfo.InvariantCulture);
                 tl.LogMessage("LastExposureStartTime Get", exposureStartString.ToString());
                 return exposureStartString;
             }
@@ -1917,7 +1920,7 @@ namespace ASCOM.SOLTEFEN
         /// <summary>
         /// Checks arguments and records the duration and start time. On a connected camera it waits
         /// for Idle, starts a new thread running Exposure and returns at once; on a disconnected
-        /// camera it returns after recording, with no exception and no image.
+        /// camera it throws NotConnectedException after recording.
         /// </summary>
         public void StartExposure(double Duration, bool Light)
         {
@@ -1939,7 +1942,7 @@ namespace ASCOM.SOLTEFEN
             // Recorded before waiting for Idle, so LastExposureStartTime is the time of the
             // request.
             cameraLastExposureDuration = Duration;
-            exposureStart = DateTime.Now;
+            exposureStart = DateTime.UtcNow;
 
             if (connectedState)
             {
@@ -1961,6 +1964,8 @@ namespace ASCOM.SOLTEFEN
                 }));
                 threadStartExposure.Start();
             }
+            else
+                throw new ASCOM.NotConnectedException("StartExposure");
 
         }
         #endregion

@@ -24,6 +24,8 @@ namespace ASCOM.SOLTEFEN
             // runs 0..100 and offset 60..160.
             trackBar_gain.Value = CameraParas.camCurGain;
             trackBar_offset.Value = CameraParas.camCurOffset;
+            // The pedestal label follows the trackbar, and OK stores the label's value.
+            trackBar_pedestal.Value = CameraParas.camPedestal;
 
             // A bin mode outside 1..4 leaves the designer default of 1x1 checked.
             if(CameraParas.camBinMode==1){this.raBtn_1x1.Checked = true;}
@@ -86,7 +88,7 @@ namespace ASCOM.SOLTEFEN
             CameraParas.showOverscanWindow = this.chkBox_overscanWindow.Checked;
 
             // The pedestal is read back from the label, which follows the trackbar through its
-            // ValueChanged handler. The designer starts both at 2500, which is also the maximum.
+            // ValueChanged handler. The constructor loads the stored pedestal into the trackbar.
             CameraParas.camPedestal =Convert.ToInt32(this.label_pedestalValue.Text);
 
             if(this.chkBox_clamping.Checked){CameraParas.camClamp=1;}

@@ -56,6 +56,8 @@ namespace ASCOM.SOLTEFEN.Tests
             Assert.Equal(camera.NumY, light.GetLength(1));
             Assert.True(light.Cast<int>().Average() > dark + 10);
             Assert.Equal(0.1, camera.LastExposureDuration);
+            DateTime start = DateTime.ParseExact(camera.LastExposureStartTime, "yyyy-MM-ddTHH:mm:ss.fff", null);
+            Assert.InRange(DateTime.UtcNow - start, TimeSpan.Zero, TimeSpan.FromSeconds(30));
             Assert.Equal(CameraStates.cameraIdle, camera.CameraState);
             Assert.Equal(light.Length, ((object[,])camera.ImageArrayVariant).Length);
         }
@@ -87,6 +89,8 @@ namespace ASCOM.SOLTEFEN.Tests
             camera.StopExposure();
             WaitFor(() => camera.ImageReady, 5000);
             Assert.True(DateTime.Now - start < TimeSpan.FromSeconds(10));
+            // The variant form, read before the plain one, holds this image too.
+            Assert.Equal(100, ((object[,])camera.ImageArrayVariant).GetLength(0));
             Assert.Equal(100, ((int[,])camera.ImageArray).GetLength(0));
         }
 
@@ -115,6 +119,7 @@ namespace ASCOM.SOLTEFEN.Tests
         public void RejectedCallsThrowTheirAscomErrors()
         {
             Assert.Throws<ASCOM.InvalidValueException>(() => camera.StartExposure(-1, true));
+            Assert.Throws<ASCOM.InvalidValueException>(() => camera.BinX = 5);
             Assert.Throws<ASCOM.InvalidOperationException>(() => camera.ImageArray);
             Assert.Throws<ASCOM.NotConnectedException>(() => camera.ReadoutMode);
             Assert.Throws<ASCOM.PropertyNotImplementedException>(() => camera.Gain);

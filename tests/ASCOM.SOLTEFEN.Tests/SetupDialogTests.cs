@@ -26,8 +26,11 @@ namespace ASCOM.SOLTEFEN.Tests
         [Fact]
         public void OkStoresTheDialogsValuesForTheCheckedBinning()
         {
+            CameraParas.camPedestal = 1500;
+            int pedestalShown = 0;
             WhenTheDialogOpens(control =>
             {
+                pedestalShown = ((TrackBar)control("trackBar_pedestal")).Value;
                 Assert.NotNull(((PictureBox)control("picASCOM")).Image);
                 Assert.Equal(60, ((TrackBar)control("trackBar_offset")).Value);
                 ((RadioButton)control("raBtn_2x2")).PerformClick();
@@ -44,6 +47,7 @@ namespace ASCOM.SOLTEFEN.Tests
                 ((Button)control("cmdOK")).PerformClick();
             });
             camera.SetupDialog();
+            Assert.Equal(1500, pedestalShown);
             Assert.Equal(2, camera.BinX);
 
             new Camera().Dispose();
