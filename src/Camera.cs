@@ -1309,7 +1309,7 @@ namespace ASCOM.SOLTEFEN
                     {
                         // Each pixel is boxed as an object, so COM clients receive an array of
                         // variants.
-                        cameraImageArrayVariant[i, j] = (object)cameraImageArray[i, j];
+                        cameraImageArrayVariant[i, j] = cameraImageArray[i, j];
                     }
                 }
                
@@ -1380,7 +1380,7 @@ namespace ASCOM.SOLTEFEN
                 // UTC from DateTime.UtcNow to milliseconds, using a 24-hour clock with a literal T
                 // between date and time, in the FITS form the standard asks for.
                 string exposureStartString = exposureStart.ToString("yyyy-MM-ddTHH:mm:ss.fff", CultureInfo.InvariantCulture);
-                tl.LogMessage("LastExposureStartTime Get", exposureStartString.ToString());
+                tl.LogMessage("LastExposureStartTime Get", exposureStartString);
                 return exposureStartString;
             }
         }
@@ -1733,7 +1733,7 @@ namespace ASCOM.SOLTEFEN
 
             // Has to run before the binning branch below, which reads cameraStartY_Skip to size
             // the vertical readout.
-            ChangeStartValue((int)binx);
+            ChangeStartValue(binx);
 
             reg.devname = DevName;
 
@@ -1761,7 +1761,7 @@ namespace ASCOM.SOLTEFEN
             }
 
             //界面为0-100，作转换，读出0-63
-            int iTemp = (int)CameraParas.camCurGain * 63 / 100;
+            int iTemp = CameraParas.camCurGain * 63 / 100;
 
             // Gain is scaled from 0–100 to 0–63 with integer division, so 50 gives 50 × 63 / 100 =
             // 31. The first byte from BitConverter, the low byte on little-endian Windows, becomes
@@ -1891,11 +1891,11 @@ namespace ASCOM.SOLTEFEN
             {
                 int uiMS = 0;
                 if (reg.DownloadSpeed == 0)
-                    uiMS = 12000 / (int)binx;
+                    uiMS = 12000 / binx;
                 else if (reg.DownloadSpeed == 1)
-                    uiMS = 4000 / (int)binx;
+                    uiMS = 4000 / binx;
                 else if (reg.DownloadSpeed == 2)
-                    uiMS = 20000 / (int)binx;
+                    uiMS = 20000 / binx;
                 Thread.Sleep(uiMS);
             }
             // Download runs on its own thread, and this thread polls that thread's state every 10
