@@ -1192,16 +1192,14 @@ namespace ASCOM.SOLTEFEN
             // − 1. For example, {1, 3} with mean 2 gives sqrt((1 + 1) / 2) = 1; an empty array
             // gives NaN.
             double total = array.Length;
-            double std = 0;
             double temp = 0;
             for (int i = 0; i < total; i++)
             {
                 temp += (array[i] - avg) * (array[i] - avg);
             }
             temp = temp / total;
-            std = Math.Sqrt(temp);
 
-            return std;
+            return Math.Sqrt(temp);
         }
 
         /// <summary>
@@ -1530,8 +1528,7 @@ namespace ASCOM.SOLTEFEN
                         throw new ASCOM.PropertyNotImplementedException("ReadoutMode", false);
                     }
 
-                    short value = this.readoutMode;
-                    return value;
+                    return this.readoutMode;
                 }
                 else
                 {
@@ -1761,13 +1758,11 @@ namespace ASCOM.SOLTEFEN
             }
 
             //界面为0-100，作转换，读出0-63
-            int iTemp = CameraParas.camCurGain * 63 / 100;
-
             // Gain is scaled from 0–100 to 0–63 with integer division, so 50 gives 50 × 63 / 100 =
             // 31. The first byte from BitConverter, the low byte on little-endian Windows, becomes
             // the register value. Offset, speed, clamp and motor heating are cut to one byte in
             // the same way, so an offset of 300 would become 44.
-            reg.Gain = BitConverter.GetBytes(iTemp)[0];
+            reg.Gain = BitConverter.GetBytes(CameraParas.camCurGain * 63 / 100)[0];
             reg.Offset = BitConverter.GetBytes(CameraParas.camCurOffset)[0];
             // The exposure time in milliseconds, as StartExposure converted it.
             reg.Exptime = (uint)Duration;

@@ -134,13 +134,9 @@ namespace ASCOM.SOLTEFEN
         /// </summary>
         private int calculateFineTone(int f1,int f2,int f3,int f4,int f5,int f6,int f7,int f8)
         {
-            int finetone;
-
             // f1..f4 form the high byte and f5..f8 the low byte. For example, f1=3 with all other
             // fields 0 gives 3*64*256 = 49152 = 0xC000, and all fields at 3 give 0xFFFF.
-            finetone=( f1 * 64 + f2 * 16 + f3 * 4 + f4 )*256+( f5 * 64 + f6 * 16 + f7 * 4 + f8 );
-
-            return finetone;
+            return ( f1 * 64 + f2 * 16 + f3 * 4 + f4 )*256+( f5 * 64 + f6 * 16 + f7 * 4 + f8 );
         }
 
         /// <summary>
