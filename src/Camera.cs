@@ -739,7 +739,7 @@ namespace ASCOM.SOLTEFEN
         /// Call counter for CCDTemperature; whether it is odd or even picks the control step or the
         /// raw read.
         /// </summary>
-        private int seconds = 0;
+        private int temperatureReads = 0;
         /// <summary>
         /// Returns the current CCD temperature in degrees Celsius. 
         /// </summary>
@@ -755,12 +755,12 @@ namespace ASCOM.SOLTEFEN
                     throw new ASCOM.PropertyNotImplementedException("CCDTemperature", false);
                 }
 
-                seconds++;
+                temperatureReads++;
 
                 // Even-numbered calls run the control step and odd-numbered calls do the raw read.
-                // The first call makes seconds 1 and takes the raw-read branch; the second makes
-                // it 2 and regulates.
-                if ((seconds % 2) == 0)
+                // The first call makes temperatureReads 1 and takes the raw-read branch; the
+                // second makes it 2 and regulates.
+                if ((temperatureReads % 2) == 0)
                 {
 
                     // No temperature commands are sent while reading out or downloading, so a read
@@ -794,8 +794,8 @@ namespace ASCOM.SOLTEFEN
                         // The raw reading is scaled by 1.024 and truncated to a short before
                         // mVToDegree converts it; a raw 500 becomes 512. Cooler power is reported
                         // as 0 in this branch.
-                        Int16 vv = (short)(1.024 * (float)NORRETIA.getDC201FromInterrupt(DevName));
-                        ccdTemperature = NORRETIA.mVToDegree(vv);
+                        Int16 sensorMillivolts = (short)(1.024 * (float)NORRETIA.getDC201FromInterrupt(DevName));
+                        ccdTemperature = NORRETIA.mVToDegree(sensorMillivolts);
                         ccdCoolerPower = 0;
                     }
                 }
@@ -1884,14 +1884,14 @@ namespace ASCOM.SOLTEFEN
             // and a speed outside 0–2 waits 0 ms.
             if (CameraParas.camWaitData2SDRAM == true) //需要等待数据传入SDRAM
             {
-                int uiMS = 0;
+                int waitMilliseconds = 0;
                 if (reg.DownloadSpeed == 0)
-                    uiMS = 12000 / binx;
+                    waitMilliseconds = 12000 / binx;
                 else if (reg.DownloadSpeed == 1)
-                    uiMS = 4000 / binx;
+                    waitMilliseconds = 4000 / binx;
                 else if (reg.DownloadSpeed == 2)
-                    uiMS = 20000 / binx;
-                Thread.Sleep(uiMS);
+                    waitMilliseconds = 20000 / binx;
+                Thread.Sleep(waitMilliseconds);
             }
             // Download runs on its own thread, and this thread polls that thread's state every 10
             // ms. The loop ends as soon as the download thread is no longer in the Running state.
